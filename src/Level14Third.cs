@@ -1,0 +1,63 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Level14Third : MonoBehaviour
+{
+    public GameObject car;
+    public GameObject target;
+    public GameObject dummy;
+    public GameObject carpoint;
+    public float distance;
+
+    public bool once;
+    // Start is called before the first frame update
+    void Start()
+    {
+        car.GetComponent<BezierMover>().speed = 3f;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        distance = Vector3.Distance(target.transform.position, carpoint.transform.position);
+
+        // once keeps the swap to a single run; without it each frame under 5 units would repeat
+        // it.
+        if (distance < 5 && once == false)
+        {
+            target.SetActive(false);
+            dummy.SetActive(true);
+            car.GetComponent<BezierMover>().enabled = true;
+            once = true;
+        }
+
+        if(Gun.shot == true)
+        {
+            // After the swap the target is inactive, so a shot speeds up only the car.
+            if(target.activeInHierarchy == true)
+            {
+                target.GetComponent<BezierMover>().speed = 6f;                
+            }
+            car.GetComponent<BezierMover>().speed = 7f;
+        }
+
+
+    }
+
+    void OnTriggerEnter(Collider col)
+    {
+        if (col.tag == "stop")
+        {
+            // The car stays stopped until the target walks within 5 units of carpoint.
+            car.GetComponent<BezierMover>().enabled = false;
+            target.SetActive(true);
+            target.GetComponent<Animation>().Play("walk");
+            target.GetComponent<BezierMover>().speed = 1f;
+        }
+
+        if (col.tag == "over")
+        {
+            car.SetActive(false);
+        }
+    }
+}
