@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class DxCanvasManager : MonoBehaviour
+public partial class DxCanvasManager : MonoBehaviour
 {
     /// <summary>
     /// Set in Awake, so it stays null until an instance wakes and then refers to the most recently

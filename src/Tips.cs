@@ -1,0 +1,30 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Shows a short message on its text for a moment.
+/// </summary>
+public class Tips : MonoBehaviour
+{
+    public static Tips Instance;
+    public Text tipsText;
+    public float showTime = 2;
+
+    void Awake()
+    {
+        Instance = this;
+    }
+
+    public void ShowTips(string tips)
+    {
+        tipsText.text = tips;
+        tipsText.gameObject.SetActive(true);
+        CancelInvoke("HideTips");
+        Invoke("HideTips", showTime);
+    }
+
+    void HideTips()
+    {
+        tipsText.gameObject.SetActive(false);
+    }
+}
