@@ -32,6 +32,9 @@ public class DailyBonus : MonoBehaviour
 	    PlayerPrefs.SetInt("first",1);
 		halfHourPassed = true;
 		halfdaypassed = true;
+		PlayerPrefs.SetString("PlayDate", DateTime.Now.ToString());
+		PlayerPrefs.SetString("time", DateTime.Now.AddHours(-1).ToString());
+		PlayerPrefs.SetString("timeHr", DateTime.Now.AddHours(-12).ToString());
 		   } 
 		   dayCheck();
 	}
@@ -54,9 +57,9 @@ public void On12HourCheck()
 
 		    DateTime EndTime2 = DateTime.Now;
 		    TimeSpan Difference2 = EndTime2.Subtract(starttime2);
-				   // Only the Hours part of the span is used, so once 12 hours have gone LetsSpin
-				   // is set.
-				   if(hrs - Difference2.Hours > 0)
+				   // Whole hours of the span, so once 12 hours have gone LetsSpin is set, also
+				   // after more than a day.
+				   if(hrs - (int)Difference2.TotalHours > 0)
 				   {
 		       hrstime.text =  (hrs - Difference2.Hours).ToString()+" : " +(minsHrs - Difference2.Minutes).ToString() + " : " + (secs - Difference2.Seconds).ToString() ;
 				   }
@@ -73,9 +76,8 @@ public void On12HourCheck()
 
 		    DateTime EndTime = DateTime.Now;
 		    TimeSpan Difference = EndTime.Subtract(starttime);
-		   // Difference.Minutes is 0 to 59, so after an hour the text shows again until the next
-		   // hour boundary.
-		   if(mins - Difference.Minutes >= 0)
+		   // Whole minutes of the span, so after an hour the text hides for good.
+		   if(mins - (int)Difference.TotalMinutes >= 0)
 		   {
 		       time.text = (mins -Difference.Minutes).ToString()+" : " + (secs - Difference.Seconds).ToString() ;
 		   }

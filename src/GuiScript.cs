@@ -97,6 +97,14 @@ public class GuiScript : MonoBehaviour
         
            
     }
+    /// <summary>
+    /// A level that only raises failed reaches the fail path here; FailFuction's own guard decides.
+    /// </summary>
+    void Update()
+    {
+        FailFuction();
+    }
+
     public void ActionCameraActive()
     {
         ActionCameraa.SetActive(false);
@@ -615,8 +623,8 @@ public class GuiScript : MonoBehaviour
 
 
 
-            // The countdown only advances on calls to this method, not every frame, so 3 s here is
-            // 3 s of deltaTime summed over calls.
+            // Update calls this every frame, so the countdown advances each frame that failed is
+            // raised.
             if (delaytimer > 0)
             {
                 delaytimer -= Time.deltaTime;

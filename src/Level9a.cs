@@ -22,7 +22,11 @@ public class Level9a : MonoBehaviour {
 	// Update is called once per frame
 	private void _Update () {
 		distance = Vector3.Distance(target.transform.position, destination.transform.position);
-		// timerdelay stays at 0.5 and never counts down here, so this speed-up never runs.
+		// After the shot timerdelay counts down, as in Level02Walk, before the bike speeds up.
+		if(Gun.shot && timerdelay > 0)
+		{
+			timerdelay -= Time.deltaTime;
+		}
 		if(target.activeInHierarchy && Gun.shot &&timerdelay <= 0)
 		{
 			bike.GetComponent<BezierMover>().speed = 4;

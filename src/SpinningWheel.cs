@@ -31,6 +31,11 @@ public class SpinningWheel : MonoBehaviour
     /// </summary>
     void FixedUpdate()
     {
+        // Once DailyBonus finds 12 hours gone, the spin button shows again.
+        if (DailyBonus.LetsSpin && !spin)
+        {
+            Spinbutton.SetActive(true);
+        }
         if (spin)
         {
             if (timer > 0)
@@ -127,7 +132,7 @@ public class SpinningWheel : MonoBehaviour
                 if (gameObject.transform.localEulerAngles.z > 191 && gameObject.transform.localEulerAngles.z < 221)
                 {
                     PlayerPrefs.SetFloat("spintimer", 250);
-                    PlayerPrefs.SetString("PlayDate", DateTime.Now.ToString());
+                    PlayerPrefs.SetString("timeHr", DateTime.Now.ToString());
                     DailyBonus.LetsSpin = false;
                     spin = false;
                     Spinbutton.SetActive(false);

@@ -45,5 +45,11 @@ public abstract class Host : IDisposable
         holder.SetActive(true);
         return manager;
     }
+    /// <summary>A shot into the sky: it raises Gun.shot and hits nothing.</summary>
+    protected static void FireAway(LevelScene scene)
+    {
+        scene.gun.muzzle.rotation = Quaternion.Euler(-80, 0, 0);
+        scene.gun.FireButton();
+    }
     protected int Count(string text) => log.ToString().Split(text).Length - 1;
 }
