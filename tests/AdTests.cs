@@ -102,16 +102,4 @@ public class AdTests : Host
         Run(0.2f);
         Assert.Equal(1, Count("==showInsert=="));
     }
-
-    /// <summary>The intro camera 10 units behind the player.</summary>
-    protected static CameraMover IntroCamera()
-    {
-        var mover = Add<CameraMover>("IntroCamera", 0, 0, -10);
-        mover.cameraa = mover.gameObject;
-        mover.player = Make("Player");
-        mover.target = Make("Target", 0, 0, 50);
-        mover.playergun = Make("Rifle");
-        mover.canvas1 = Make("Controls");
-        return mover;
-    }
 }

@@ -4,15 +4,6 @@ using Xunit;
 
 public class EnemyTests : Host
 {
-    /// <summary>An EnemyBullet prefab: a small trigger that flies to the player.</summary>
-    protected static GameObject EnemyBulletPrefab()
-    {
-        var prefab = Hidden("EnemyBullet");
-        prefab.AddComponent<EnemyBullet>().bulletSpeed = 40;
-        prefab.AddComponent<Collider>().isTrigger = true;
-        return prefab;
-    }
-
     [Fact]
     public void AnAttackerWalksUntilInRangeThenStopsAndShootsThePlayer()
     {
@@ -20,7 +11,7 @@ public class EnemyTests : Host
         Make("Destination").tag = "destination";
         var attacker = Make("Attacker", 0, 0, 60);
         var attackers = attacker.AddComponent<Attackers>();
-        attackers.bullet = EnemyBulletPrefab();
+        attackers.bullet = EnemyBullet();
         attackers.rayCastEmitter = Make("Emitter", 0, 1.5f, 59, attacker).transform;
         attacker.AddComponent<Animation>();
         attacker.AddComponent<NavMeshAgent>().speed = 10;

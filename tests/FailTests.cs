@@ -11,7 +11,6 @@ public class FailTests : Host
         var level = Add<Level1>("Level1");
         level.target = target;
         level.destination = destination;
-        PlayerPrefs.SetInt("ADSUNLOCK", 1);
         Run(0.1f);
         General.cash = 30;
         Run(1.5f);
@@ -33,7 +32,6 @@ public class FailTests : Host
         level.car = level.gameObject;
         level.car.AddComponent<BezierMover>();
         level.destination = Make("Destination", 0, 0, 1);
-        PlayerPrefs.SetInt("ADSUNLOCK", 1);
         Run(0.1f);
         General.cash = 20;
         Run(2.5f);

@@ -110,7 +110,7 @@ namespace UnityEngine
         public T GetComponent<T>() => components.Where(c => !c.destroyed).OfType<T>().FirstOrDefault();
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
-        Component AddComponent(Type type)
+        public Component AddComponent(Type type)
         {
             foreach (RequireComponent required in type.GetCustomAttributes(typeof(RequireComponent), true))
                 if (!components.Any(c => required.requiredType.IsInstanceOfType(c))) AddComponent(required.requiredType);
