@@ -57,4 +57,232 @@ public class LevelTests : Host
         Assert.Equal(100, level.bike.GetComponent<Rigidbody>().mass);
         Assert.True(scene.canvas.FailUI.activeSelf);
     }
+
+    [Fact]
+    public void Leve1_part2CountsTheBulletsDistanceInSlowMotion()
+    {
+        new LevelScene(3);
+        var level = Level<Leve1_part2>();
+        At(level.target, 30);
+        Run(0.1f);
+        Assert.Equal((0.05f, "0.00"), (Time.timeScale, level.bulletdistance.text));
+        Gun.shot = true;
+        Run(1);
+        Assert.InRange(level.initial, 24, 26);
+        Run(2);
+        Assert.InRange(level.initial, 30, 30.6f);
+        General.score = 10;
+        Run(0.02f);
+        Assert.True(GuiScript.completed);
+    }
+
+    [Fact]
+    public void Level02WalkTheGirlRunsAfterTheShotAndTheCarComesOnHerEscape()
+    {
+        var scene = new LevelScene(5);
+        var walk = Level<Level02Walk>();
+        walk.Girl = walk.gameObject;
+        Path(walk.Girl, At(walk.Target, 20));
+        var car = Level<cars>(-20);
+        car.gameObject.AddComponent<Collider>();
+        car.vehicel = At(car.gameObject, -20, -20);
+        Path(car.vehicel, Trigger("stopper", -20));
+        car.bitch.SetActive(false);
+        Run(1.1f);
+        Assert.True(Speed(walk.Girl) == 1 && Playing(walk.Girl, "walk"));
+        FireAway(scene);
+        Run(3, 0.1f);
+        Assert.True(Speed(walk.Girl) == 2 && Playing(walk.Girl, "run"));
+        Run(10);
+        Assert.True(Level02Walk.escape && !walk.Girl.activeSelf && scene.canvas.FailUI.activeSelf);
+        Assert.True(cars.walkBitch && car.bitch.activeSelf);
+    }
+
+    [Fact]
+    public void Level3TheCrowdRunsOnTheShotAndABystanderKillFails()
+    {
+        var scene = new LevelScene(6);
+        var level = Level<Level3>();
+        level.target = level.gameObject;
+        var crowd = Level<Crowd>();
+        crowd.crowds = level.crowd1;
+        At(level.there, 30);
+        Run(1.1f);
+        Assert.True(Playing(level.target, "walk") && Playing(level.crowd1, "walk") && Speed(level.crowd1) == 0.5f);
+        FireAway(scene);
+        Run(0.6f);
+        Assert.True(Speed(level.crowd1) == 2.5f && Playing(level.crowd1, "run") && Speed(level.target) == 2);
+        General.score = 10;
+        Run(4, 0.5f);
+        Assert.True(scene.canvas.FailUI.activeSelf);
+        At(level.there, 1);
+        Run(0.5f);
+        Assert.True(Level3.escape && !level.target.activeSelf);
+    }
+
+    [Fact]
+    public void Level4TheCarSpeedsUpHalfASecondAfterTheShotAndFailsAtItsDestination()
+    {
+        var scene = new LevelScene(7);
+        var level = Level<Level4>();
+        level.car = level.gameObject;
+        Path(level.car, At(level.destination, 8));
+        Run(0.1f);
+        FireAway(scene);
+        Run(0.3f);
+        Assert.Equal(0, Speed(level.car));
+        Run(0.4f);
+        Assert.Equal(3, Speed(level.car));
+        Run(5);
+        Assert.True(scene.canvas.FailUI.activeSelf);
+        General.score = 10;
+        Run(0.02f);
+        Assert.True(GuiScript.completed);
+    }
+
+    void BulletCounter<T>(int score, System.Func<T, GameObject[]> soldiers) where T : Component
+    {
+        new LevelScene(7);
+        var level = Level<T>();
+        At((GameObject)typeof(T).GetField("target").GetValue(level), 30);
+        Run(0.1f);
+        Assert.All(soldiers(level), s => Assert.True(Playing(s, "Idle")));
+        Gun.shot = true;
+        Run(1);
+        Assert.All(soldiers(level), s => Assert.True(Playing(s, "IdleAim")));
+        Assert.InRange((float)typeof(T).GetField("initial").GetValue(level), 9.5f, 10.5f);
+        Run(3);
+        Assert.InRange((float)typeof(T).GetField("initial").GetValue(level), 30, 30.3f);
+        General.score = score - 10;
+        Run(0.02f);
+        Assert.False(GuiScript.completed);
+        General.score = score;
+        Run(0.02f);
+        Assert.True(GuiScript.completed);
+    }
+
+    [Fact]
+    public void Level4_Part2CountsTheBulletsDistanceAndTheSoldierAims() => BulletCounter<Level4_Part2>(20, l => new[] { l.soldier });
+
+    [Fact]
+    public void Level6_Part2CountsTheBulletsDistanceAndBothSoldiersAim() => BulletCounter<Level6_Part2>(30, l => new[] { l.soldier, l.soldier2 });
+
+    [Fact]
+    public void Level5CountsKillsLeftAndCompletesAtAHundred()
+    {
+        var scene = new LevelScene(9);
+        var level = Add<Level5>("Level5");
+        level.GeneralScript = scene.general.gameObject;
+        Run(0.1f);
+        Assert.Equal((10, 100), (Level5.counter, level.levelcompletionscore));
+        General.score = 90;
+        Run(0.02f);
+        Assert.Equal(1, Level5.counter);
+        Assert.False(GuiScript.completed);
+        General.score = 100;
+        Run(0.02f);
+        Assert.True(Level5.counter == 0 && GuiScript.completed);
+    }
+
+    /// <summary>A walker on this level script's own object, heading for its destination at z.</summary>
+    GameObject Walker<T>(T level, float z) where T : Component
+    {
+        Path(level.gameObject, At((GameObject)typeof(T).GetField("destination").GetValue(level), z));
+        return level.gameObject;
+    }
+
+    [Fact]
+    public void Level6ThePersonRunsAfterTheShotAndEscapesAtTheDestination()
+    {
+        var scene = new LevelScene(10);
+        var level = Level<Level6>();
+        level.person1 = Walker(level, 20);
+        Run(1.1f);
+        Assert.True(Playing(level.person1, "walk"));
+        FireAway(scene);
+        Run(0.6f);
+        Assert.True(Playing(level.person1, "run") && Speed(level.person1) == 3);
+        Run(6);
+        Assert.True(Level6.escape && scene.canvas.FailUI.activeSelf);
+    }
+
+    [Fact]
+    public void Level7FailsWithinFifteenUnitsInSceneFifteenAndCompletesByScene()
+    {
+        var scene = new LevelScene(15);
+        var level = Level<Level7>();
+        level.car = Walker(level, 20);
+        Run(0.1f);
+        FireAway(scene);
+        Run(3.6f, 0.1f);
+        Assert.Equal(2.5f, Speed(level.car));
+        Run(2.5f);
+        Assert.True(Level7.escape && scene.canvas.FailUI.activeSelf);
+        General.score = 10;
+        Run(0.5f);
+        Assert.True(GuiScript.completed);
+        new LevelScene(12);
+        level = Level<Level7>();
+        Walker(level, 20);
+        General.score = 10;
+        Run(1.1f);
+        Assert.False(GuiScript.completed || Level7.escape);
+        General.score = 20;
+        Run(0.5f);
+        Assert.True(GuiScript.completed);
+    }
+
+    [Fact]
+    public void Level8ThePersonSlowsAfterTheShotAndEscapesAtTheDestination()
+    {
+        var scene = new LevelScene(13);
+        var level = Level<Level8>();
+        level.person1 = Walker(level, 10);
+        level.person1.GetComponent<BezierMover>().speed = 4;
+        Run(0.1f);
+        Assert.True(Playing(level.person1, "run"));
+        FireAway(scene);
+        Run(1.1f);
+        Assert.Equal(2, Speed(level.person1));
+        Run(3);
+        Assert.True(Level8.escape && scene.canvas.FailUI.activeSelf);
+    }
+
+    void Spawner<T>(int toWin, int kills, System.Func<int> remaining) where T : Component
+    {
+        var scene = new LevelScene(14);
+        var level = Fill(Add<T>(typeof(T).Name));
+        typeof(T).GetField("killers").SetValue(level, Prefab("Killer"));
+        var points = new GameObject[8];
+        for (int i = 0; i < 8; i++) points[i] = Make("Point", 0, 0, i);
+        typeof(T).GetField("points").SetValue(level, points);
+        Run(41);
+        Assert.Equal(new float[] { 0, 1, 2, 3, 4, 5, 6, 1 }, Spawned.at.ConvertAll(p => p.z));
+        General.score = 30;
+        Run(0.02f);
+        Assert.Equal(kills - 3, remaining());
+        Assert.Equal(toWin <= 30, GuiScript.completed);
+        General.score = toWin;
+        Run(0.02f);
+        Assert.True(GuiScript.completed);
+    }
+
+    [Fact]
+    public void Level9SpawnsKillersInTurnAndCountsTenKills() => Spawner<Level9>(100, 10, () => Level9.remaining);
+
+    [Fact]
+    public void Level9bSpawnsKillersInTurnAndCountsTwentyKills() => Spawner<Level9b>(30, 20, () => Level9b.remaining);
+
+    [Fact]
+    public void Level10AllCarsSpeedUpOnTheShot()
+    {
+        var scene = new LevelScene(11);
+        var level = Level<Level10>();
+        At(level.Destinaton, 40);
+        Run(0.1f);
+        Assert.Equal(40, level.Distance);
+        FireAway(scene);
+        Run(0.02f);
+        Assert.True(Speed(level.car1) == 4 && Speed(level.car2) == 4 && Speed(level.car3) == 4);
+    }
 }
