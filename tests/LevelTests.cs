@@ -285,4 +285,119 @@ public class LevelTests : Host
         Run(0.02f);
         Assert.True(Speed(level.car1) == 4 && Speed(level.car2) == 4 && Speed(level.car3) == 4);
     }
+
+    [Fact]
+    public void Level12TheCarStopsTheTargetWalksRunsOnTheShotAndEscapes()
+    {
+        var scene = new LevelScene(17);
+        var level = Level<Level12>();
+        level.car = level.gameObject;
+        level.car.AddComponent<Collider>();
+        Path(level.car, Trigger("stop", 10));
+        level.car.GetComponent<BezierMover>().speed = 5;
+        At(level.destination, 40);
+        level.Target.SetActive(false);
+        Run(3);
+        Assert.True(!level.car.GetComponent<BezierMover>().enabled && !level.Dummy.activeSelf && level.Target.activeSelf);
+        Assert.True(Playing(level.Target, "walk") && Speed(level.Target) == 2);
+        FireAway(scene);
+        Run(0.6f);
+        Assert.True(Playing(level.Target, "run"));
+        level.destination.transform.position = level.car.transform.position;
+        Run(0.8f);
+        Assert.True(Level12.escape && !level.Target.activeSelf && scene.canvas.FailUI.activeSelf);
+    }
+
+    [Fact]
+    public void Level14FirstTheTargetBoardsTheCarWhichSpeedsUpOnTheShotAndEscapes()
+    {
+        var scene = new LevelScene(19);
+        var level = Level<Level14First>();
+        level.car = level.gameObject;
+        level.car.AddComponent<Collider>();
+        Path(level.car, Trigger("stop", 5), At(level.endpoint, 40));
+        level.target.SetActive(false);
+        Path(At(level.target, 5, 10), At(level.carpoint, 5, 1));
+        level.dummy.SetActive(false);
+        Run(8);
+        Assert.True(!level.target.activeSelf && level.dummy.activeSelf && level.car.GetComponent<BezierMover>().enabled);
+        FireAway(scene);
+        Run(0.6f);
+        Assert.Equal(4, Speed(level.car));
+        Run(8);
+        Assert.True(Level14First.escape && scene.canvas.FailUI.activeSelf);
+    }
+
+    void Board<T>() where T : Component
+    {
+        var scene = new LevelScene(18);
+        dynamic level = Level<T>();
+        GameObject car = level.gameObject, target = level.target;
+        level.car = car;
+        car.AddComponent<Collider>();
+        Path(car, Trigger("stop", 5), Trigger("over", 30));
+        target.SetActive(false);
+        Path(At(target, 5, 10), At(level.carpoint, 5, 1));
+        level.dummy.SetActive(false);
+        Run(7);
+        Assert.True(!target.activeSelf && level.dummy.activeSelf && car.GetComponent<BezierMover>().enabled);
+        FireAway(scene);
+        Run(0.1f);
+        Assert.Equal(7, Speed(car));
+        Run(5);
+        Assert.False(car.activeSelf);
+    }
+
+    [Fact]
+    public void Level14SecondAndThirdTheTargetBoardsAndTheCarRacesToTheEnd()
+    {
+        Board<Level14Second>();
+        Board<Level14Third>();
+    }
+
+    [Fact]
+    public void Level20TheCarsSpeedUpOnTheShotAndFailAtTheDestination()
+    {
+        var scene = new LevelScene(11);
+        var level = Level<Level20>();
+        Path(level.car1, At(level.Destinaton, 20));
+        Run(0.1f);
+        FireAway(scene);
+        Run(0.1f);
+        Assert.True(Speed(level.car1) == 4 && Speed(level.car2) == 4 && Speed(level.car3) == 4);
+        Run(8);
+        Assert.True(!level.car1.activeSelf && !level.car3.activeSelf && scene.canvas.FailUI.activeSelf);
+        General.score = 10;
+        Run(0.02f);
+        Assert.True(GuiScript.completed);
+    }
+
+    [Fact]
+    public void LevelCharactersSucceedsOnceTheCharactersAreGone()
+    {
+        var level = Fill(Add<LevelCharacters>("Level"));
+        Time.timeScale = 0.5f;
+        Run(0.1f);
+        Assert.True(!LevelCharacters.success && Time.timeScale == 1);
+        level.characters.SetActive(false);
+        Run(0.02f);
+        Assert.True(LevelCharacters.success);
+    }
+
+    [Fact]
+    public void SmallMotionsTurnFaceAndShowTheTouchControls()
+    {
+        var rifle = Add<GunsRotation>("Rifle");
+        var rotor = Add<Rotate_helicoptor>("Rotor");
+        var view = Add<PlayerView>("View");
+        view.Target = Make("Target", 10, 0, 0);
+        var delay = Fill(Add<TouchGuiDelay>("Delay"));
+        delay.touchSystem.SetActive(false);
+        Time.timeScale = 0;
+        for (int frame = 0; frame < 4; frame++) PlayerLoop.RunFrame(0.1f);
+        Assert.Equal((2, 80, 90), ((int)System.Math.Round(rifle.transform.eulerAngles.y), (int)System.Math.Round(rotor.transform.eulerAngles.z), (int)System.Math.Round(view.transform.eulerAngles.y)));
+        Assert.False(delay.touchSystem.activeSelf);
+        PlayerLoop.RunFrame(0.2f);
+        Assert.True(delay.touchSystem.activeSelf);
+    }
 }
