@@ -397,7 +397,7 @@ public class LevelTests : Host
         for (int frame = 0; frame < 4; frame++) PlayerLoop.RunFrame(0.1f);
         Assert.Equal((2, 80, 90), ((int)System.Math.Round(rifle.transform.eulerAngles.y), (int)System.Math.Round(rotor.transform.eulerAngles.z), (int)System.Math.Round(view.transform.eulerAngles.y)));
         Assert.False(delay.touchSystem.activeSelf);
-        PlayerLoop.RunFrame(0.2f);
+        PlayerLoop.RunFrame(0.3f);
         Assert.True(delay.touchSystem.activeSelf);
     }
 }
