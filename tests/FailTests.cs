@@ -6,6 +6,7 @@ public class FailTests : Host
     [Fact]
     public void AnEscapeOpensTheFailPanelAndCreditsTheRunsCashOnceAfterTheDelay()
     {
+        NoAds();
         var scene = new LevelScene(3);
         var target = scene.Target(0, 60, 0, 64, 4, out var destination);
         var level = Add<Level1>("Level1");
@@ -27,6 +28,7 @@ public class FailTests : Host
     [Fact]
     public void ALevelThatOnlyRaisesFailedReachesTheFailPanel()
     {
+        NoAds();
         var scene = new LevelScene(7);
         var level = Add<Level7a>("Car");
         level.car = level.gameObject;
@@ -41,6 +43,18 @@ public class FailTests : Host
         Run(1);
         Assert.True(scene.canvas.FailUI.activeSelf);
         Assert.Equal(20, PlayerPrefs.GetInt("cash"));
+    }
+
+    [Fact]
+    public void WithAdsTheFailPathStopsTheGameBehindTheAd()
+    {
+        new LevelScene(7);
+        Run(0.1f);
+        GuiScript.failed = true;
+        Run(0.8f);
+        Assert.Equal(1, Time.timeScale);
+        Run(0.2f);
+        Assert.Equal(0, Time.timeScale);
     }
 
     [Fact]
