@@ -55,12 +55,7 @@ public class EnemyTests : Host
         Assert.True(last(level).GetComponent<Attackers>().enabled && last(level).GetComponent<Mover>().enabled);
         Assert.Equal(1, last(level).GetComponent<NavMeshAgent>().speed);
         Assert.InRange(last(level).transform.position.z, 98.9f, 99.5f);
-        General.score = toWin - 10;
-        Run(0.02f);
-        Assert.False(GuiScript.completed);
-        General.score = toWin;
-        Run(0.02f);
-        Assert.True(GuiScript.completed);
+        CompletesAt(toWin);
     }
 
     [Fact]

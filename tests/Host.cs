@@ -125,6 +125,17 @@ public abstract class Host : IDisposable
         return mover;
     }
 
+    /// <summary>The level's own score check: one kill short does not complete, the score does.</summary>
+    protected static void CompletesAt(int score)
+    {
+        General.score = score - 10;
+        Run(0.02f);
+        Assert.False(GuiScript.completed);
+        General.score = score;
+        Run(0.02f);
+        Assert.True(GuiScript.completed);
+    }
+
     /// <summary>A shot into the sky: it raises Gun.shot and hits nothing.</summary>
     protected static void FireAway(LevelScene scene)
     {

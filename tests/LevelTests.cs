@@ -156,12 +156,7 @@ public class LevelTests : Host
         Assert.InRange((float)typeof(T).GetField("initial").GetValue(level), 9.5f, 10.5f);
         Run(3);
         Assert.InRange((float)typeof(T).GetField("initial").GetValue(level), 30, 30.3f);
-        General.score = score - 10;
-        Run(0.02f);
-        Assert.False(GuiScript.completed);
-        General.score = score;
-        Run(0.02f);
-        Assert.True(GuiScript.completed);
+        CompletesAt(score);
     }
 
     [Fact]
