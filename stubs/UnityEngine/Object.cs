@@ -37,9 +37,10 @@ namespace UnityEngine
                 for (var type = component.GetType(); type != null; type = type.BaseType)
                     foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
-                        if (field.GetValue(component) is Object value && map.TryGetValue(value, out var mapped))
+                        var current = field.GetValue(component);
+                        if (current is Object value && map.TryGetValue(value, out var mapped))
                             field.SetValue(component, mapped);
-                        else if (field.GetValue(component) is Object[] array)
+                        else if (current is Object[] array)
                         {
                             var copy = (Object[])array.Clone();
                             for (int i = 0; i < copy.Length; i++)
