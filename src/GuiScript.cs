@@ -180,8 +180,8 @@ public class GuiScript : MonoBehaviour
     private bool failonce;
 
     /// <summary>
-    /// Guarded by failonce because FailFuction can run many times in a row while delaytimer counts
-    /// down.
+    /// Guarded by failonce because FailFuction can run many times in a row once delaytimer has run
+    /// out.
     /// </summary>
     void ShowFailAd()
     {
@@ -377,9 +377,10 @@ public class GuiScript : MonoBehaviour
             GuiScript.completed = false;
             Preferences();
            
-            // Adds this run's cash to the saved total; the fail, restart and menu paths add it as
-            // well, so leaving after a win can credit the same cash twice.
+            // Adds this run's cash to the saved total and zeroes it, so the restart and menu paths
+            // credit only what the run earns after this.
             PlayerPrefs.SetInt("cash", PlayerPrefs.GetInt("cash") + General.cash);
+            General.cash = 0;
             Gunn.GetComponent<Gun>().Zooming = false;
             // Timings: zoom closes at 0.1 s, the action camera hides at 2 s, and the complete
             // panel shows at 2.5 s.
@@ -623,11 +624,11 @@ public class GuiScript : MonoBehaviour
 
 
 
-            // Update calls this every frame, so the countdown advances each frame that failed is
-            // raised.
+            // failed stays raised while the delay runs, so Update counts it down every frame.
             if (delaytimer > 0)
             {
                 delaytimer -= Time.deltaTime;
+                failed = true;
             }
 
             // When the delay has run out this shows the fail screen for any level, even one whose
@@ -639,15 +640,15 @@ public class GuiScript : MonoBehaviour
                 if (!cashonce)
                 {
                     PlayerPrefs.SetInt("cash", PlayerPrefs.GetInt("cash") + General.cash);
+                    General.cash = 0;
                     cashonce = true;
                 }
                 Gunn.GetComponent<Gun>().Zooming = false;
                 Invoke("ActionCameraActive", 2);
                 Invoke("FailActive", 0.2f);
                 Invoke("ZoomDeactive", 0.1f);
+                ShowFailAd();
             }
-           
-            ShowFailAd();
         }
     }
 
@@ -685,7 +686,8 @@ public class GuiScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Credits this run's cash before reloading the scene; Start then resets General.cash to 0.
+    /// Credits the run's cash not yet credited before reloading the scene; Start then resets
+    /// General.cash to 0.
     /// </summary>
     public void RestartButton()
     {

@@ -130,6 +130,21 @@ public class EnemyTests : Host
     }
 
     [Fact]
+    public void Level15GoesOnCheckingAfterTheKillHidesItsTargetAndTheRewardIsPaid()
+    {
+        new LevelScene(20);
+        var level = Level<Level15>();
+        level.target = level.gameObject;
+        var health = level.target.AddComponent<DamageManager>();
+        At(level.destination, 30);
+        Run(1.1f);
+        health.ApplyDamage(100, Vector3.zero, 0, 0);
+        Run(1);
+        Assert.False(level.target.activeSelf);
+        Assert.Equal(600, PlayerPrefs.GetInt("cash"));
+    }
+
+    [Fact]
     public void SpawnersSendARunnerToARandomPointEveryFiveSeconds()
     {
         foreach (var type in new[] { typeof(spawner), typeof(spawnerstatic) })

@@ -6,7 +6,6 @@ public class FailTests : Host
     [Fact]
     public void AnEscapeOpensTheFailPanelAndCreditsTheRunsCashOnceAfterTheDelay()
     {
-        NoAds();
         var scene = new LevelScene(3);
         var target = scene.Target(0, 60, 0, 64, 4, out var destination);
         var level = Add<Level1>("Level1");
@@ -23,12 +22,41 @@ public class FailTests : Host
         Assert.Equal(30, PlayerPrefs.GetInt("cash"));
         Run(3);
         Assert.Equal(30, PlayerPrefs.GetInt("cash"));
+        General.cash += 100;
+        scene.gui.RestartButton();
+        Assert.Equal(130, PlayerPrefs.GetInt("cash"));
+    }
+
+    [Fact]
+    public void AfterAWinTheMainMenuCreditsOnlyTheCashEarnedSince()
+    {
+        var scene = new LevelScene(3);
+        Run(0.1f);
+        General.cash = 70;
+        General.score = 10;
+        scene.gui.ComlpleteFuction();
+        General.cash += 100;
+        scene.gui.MainMenuButton();
+        Assert.Equal(170, PlayerPrefs.GetInt("cash"));
+    }
+
+    [Fact]
+    public void OneFatalHitInAHealthSceneOpensTheFailPanelAndCreditsAfterTheDelay()
+    {
+        var scene = new LevelScene(1);
+        Run(0.1f);
+        General.cash = 40;
+        scene.player.GetComponent<PlayerHealth>().ApplyDamage(100);
+        Run(0.5f);
+        Assert.True(scene.canvas.FailUI.activeSelf);
+        Assert.Equal(0, PlayerPrefs.GetInt("cash"));
+        Run(3);
+        Assert.Equal(40, PlayerPrefs.GetInt("cash"));
     }
 
     [Fact]
     public void ALevelThatOnlyRaisesFailedReachesTheFailPanel()
     {
-        NoAds();
         var scene = new LevelScene(7);
         var level = Add<Level7a>("Car");
         level.car = level.gameObject;
@@ -46,14 +74,15 @@ public class FailTests : Host
     }
 
     [Fact]
-    public void WithAdsTheFailPathStopsTheGameBehindTheAd()
+    public void WithAdsTheFailAdComesWithThePanelOnceTheDelayHasRunOut()
     {
-        new LevelScene(7);
+        var scene = new LevelScene(7);
         Run(0.1f);
         GuiScript.failed = true;
-        Run(0.8f);
+        Run(3.3f);
+        Assert.True(scene.canvas.FailUI.activeSelf);
         Assert.Equal(1, Time.timeScale);
-        Run(0.2f);
+        Run(0.7f);
         Assert.Equal(0, Time.timeScale);
     }
 
@@ -100,6 +129,7 @@ public class FailTests : Host
     {
         var scene = new LevelScene(3);
         Run(0.1f);
+        scene.gui.delaytimer = 0;
         var flags = new[] { (3, typeof(Level1)), (4, typeof(AttackersSniper)), (5, typeof(Level02Walk)), (6, typeof(Level3)), (8, typeof(Level9a)),
             (10, typeof(Level6)), (12, typeof(Level7)), (13, typeof(Level8)), (15, typeof(Level7)), (17, typeof(Level12)), (19, typeof(Level14First)),
             (20, typeof(Level15)), (22, typeof(Level9a)) };

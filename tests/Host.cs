@@ -45,8 +45,6 @@ public abstract class Host : IDisposable
         holder.SetActive(true);
         return manager;
     }
-    /// <summary>The player has bought the ad removal: no ad stops the game's time.</summary>
-    protected static void NoAds() => PlayerPrefs.SetInt("ADSUNLOCK", 1);
 
     /// <summary>A scene object that can be animated, walk a path and play a sound.</summary>
     protected static GameObject Thing(string name, float z = 0, float x = 0)

@@ -79,7 +79,6 @@ public class LevelTests : Host
     [Fact]
     public void Level02WalkTheGirlRunsAfterTheShotAndTheCarComesOnHerEscape()
     {
-        NoAds();
         var scene = new LevelScene(5);
         var walk = Level<Level02Walk>();
         walk.Girl = walk.gameObject;
@@ -102,7 +101,6 @@ public class LevelTests : Host
     [Fact]
     public void Level3TheCrowdRunsOnTheShotAndABystanderKillFails()
     {
-        NoAds();
         var scene = new LevelScene(6);
         var level = Level<Level3>();
         level.target = level.gameObject;
@@ -125,7 +123,6 @@ public class LevelTests : Host
     [Fact]
     public void Level4TheCarSpeedsUpHalfASecondAfterTheShotAndFailsAtItsDestination()
     {
-        NoAds();
         var scene = new LevelScene(7);
         var level = Level<Level4>();
         level.car = level.gameObject;
@@ -356,7 +353,6 @@ public class LevelTests : Host
     [Fact]
     public void Level20TheCarsSpeedUpOnTheShotAndFailAtTheDestination()
     {
-        NoAds();
         var scene = new LevelScene(11);
         var level = Level<Level20>();
         Path(level.car1, At(level.Destinaton, 20));

@@ -35,7 +35,8 @@ namespace UnityEngine
             foreach (var invocation in invokes.Where(i => i.due <= Time.time).OrderBy(i => i.due).ToList())
             {
                 if (invocation.target == null) { invokes.Remove(invocation); continue; }
-                if (!invocation.target.isActiveAndEnabled || !invokes.Contains(invocation)) continue;
+                // As in Unity, an invoke goes on while its object is hidden or its script disabled.
+                if (!invokes.Contains(invocation)) continue;
                 if (invocation.repeat > 0) invocation.due += invocation.repeat; else invokes.Remove(invocation);
                 invocation.target.Send(invocation.method);
             }
