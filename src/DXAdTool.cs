@@ -10,7 +10,9 @@ public class DXAdTool : MonoBehaviour
 
     void Awake()
     {
-        Instance = this;
+        // As in ADManager, the first instance stays when the menu scene loads again.
+        if (Instance == null)
+            Instance = this;
     }
 
     public void ShowInsertAD(float delay)

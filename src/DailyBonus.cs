@@ -59,7 +59,7 @@ public void On12HourCheck()
 		    TimeSpan Difference2 = EndTime2.Subtract(starttime2);
 				   // Whole hours of the span, so once 12 hours have gone LetsSpin is set, also
 				   // after more than a day.
-				   if(hrs - (int)Difference2.TotalHours > 0)
+				   if(hrs - (int)Difference2.TotalHours >= 0)
 				   {
 		       hrstime.text =  (hrs - Difference2.Hours).ToString()+" : " +(minsHrs - Difference2.Minutes).ToString() + " : " + (secs - Difference2.Seconds).ToString() ;
 				   }

@@ -56,11 +56,10 @@ public class Level02Walk : MonoBehaviour
 
 			
 
-			// This runs in the 0.5 s repeating tick, where deltaTime is the last frame's delta,
-			// not 0.5, so the delay lasts many ticks rather than half a second.
+			// This runs in the 0.5 s repeating tick, so each tick counts 0.5 s off the delay.
 			if (timerdelay > 0)
             {
-                timerdelay -= Time.deltaTime;
+                timerdelay -= 0.5f;
             }
 
             if (timerdelay <= 0)

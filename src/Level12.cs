@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Level script where a car carries the target to a "stop" trigger, then the target walks toward
-/// the destination. The level fails when this object comes within 1 unit of the destination.
+/// the destination. The level fails when the target comes within 1 unit of the destination.
 /// </summary>
 public class Level12 : MonoBehaviour {
 
@@ -24,9 +24,7 @@ public class Level12 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void _Update () {
-		// Measures from this object's own position, so the script is expected to sit on the moving
-		// target or vehicle.
-		distance = Vector3.Distance(destination.transform.position, transform.position);
+		distance = Vector3.Distance(destination.transform.position, Target.transform.position);
 		if(Target.activeInHierarchy && Gun.shot)
 		{
 		Target.GetComponent<Animation>().Play("run");

@@ -27,11 +27,11 @@ public class Level6 : MonoBehaviour {
 
 		if(Gun.shot)
 		{
-			// delay keeps the Inspector value because Start does not set it. Each step subtracts
-			// only one frame's deltaTime, even though it runs every 0.5 seconds.
+			// delay keeps the Inspector value because Start does not set it. Each step runs every
+			// 0.5 seconds and counts that off the delay.
 			if(delay>0)
 			{
-				delay -= Time.deltaTime;
+				delay -= 0.5f;
 			}
 			if(delay<=0)
 			{

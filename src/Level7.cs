@@ -25,7 +25,7 @@ public class Level7 : MonoBehaviour {
 		{
 			if(delay>0)
 			{
-				delay -= Time.deltaTime;
+				delay -= 0.5f;
 			}
 			if(delay<=0)
 			{

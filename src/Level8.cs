@@ -27,7 +27,7 @@ public class Level8 : MonoBehaviour {
 			// delay is not set in Start, so the Inspector value is used.
 			if(delay>0)
 			{
-				delay -= Time.deltaTime;
+				delay -= 0.5f;
 			}
 			if(delay<=0)
 			{

@@ -22,10 +22,11 @@ public class Level9a : MonoBehaviour {
 	// Update is called once per frame
 	private void _Update () {
 		distance = Vector3.Distance(target.transform.position, destination.transform.position);
-		// After the shot timerdelay counts down, as in Level02Walk, before the bike speeds up.
+		// After the shot timerdelay counts down 0.5 s each tick, as in Level02Walk, before the
+		// bike speeds up.
 		if(Gun.shot && timerdelay > 0)
 		{
-			timerdelay -= Time.deltaTime;
+			timerdelay -= 0.5f;
 		}
 		if(target.activeInHierarchy && Gun.shot &&timerdelay <= 0)
 		{

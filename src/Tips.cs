@@ -12,7 +12,9 @@ public class Tips : MonoBehaviour
 
     void Awake()
     {
-        Instance = this;
+        // As in ADManager, the first instance stays when the menu scene loads again.
+        if (Instance == null)
+            Instance = this;
     }
 
     public void ShowTips(string tips)

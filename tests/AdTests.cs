@@ -35,6 +35,21 @@ public class AdTests : Host
     }
 
     [Fact]
+    public void AfterTheMenuLoadsAgainTipsAndInterstitialsStillShow()
+    {
+        var manager = AdManager();
+        Run(0.1f);
+        Load(0);
+        AdManager();
+        Run(0.1f);
+        manager.showVideo(() => { });
+        Assert.Equal("Reward for success", manager.GetComponent<Tips>().tipsText.text);
+        DXAdTool.Instance.ShowInsertAD(0.1f);
+        Run(0.2f);
+        Assert.Equal(1, Count("==showInsert=="));
+    }
+
+    [Fact]
     public void VideoOutcomesReachTheCallerAndShowTheirTips()
     {
         var manager = AdManager();

@@ -33,9 +33,9 @@ public class LevelTests : Host
         var level = BikeLevel(scene, 40);
         Run(0.5f);
         FireAway(scene);
-        Run(2, 0.1f);
+        Run(0.4f);
         Assert.Equal(1, level.bike.GetComponent<BezierMover>().speed);
-        Run(1.2f, 0.1f);
+        Run(0.2f);
         Assert.Equal(4, level.bike.GetComponent<BezierMover>().speed);
         Assert.NotEqual(0, level.bike.GetComponent<Bike>().tire1.transform.localEulerAngles.x);
         scene.FireAt(scene.head);
@@ -91,9 +91,9 @@ public class LevelTests : Host
         Run(1.1f);
         Assert.True(Speed(walk.Girl) == 1 && Playing(walk.Girl, "walk"));
         FireAway(scene);
-        Run(3, 0.1f);
+        Run(0.5f);
         Assert.True(Speed(walk.Girl) == 2 && Playing(walk.Girl, "run"));
-        Run(10);
+        Run(12);
         Assert.True(Level02Walk.escape && !walk.Girl.activeSelf && scene.canvas.FailUI.activeSelf);
         Assert.True(cars.walkBitch && car.bitch.activeSelf);
     }
@@ -192,6 +192,7 @@ public class LevelTests : Host
         var scene = new LevelScene(10);
         var level = Level<Level6>();
         level.person1 = Walker(level, 20);
+        level.delay = 0.5f;
         Run(1.1f);
         Assert.True(Playing(level.person1, "walk"));
         FireAway(scene);
@@ -209,7 +210,7 @@ public class LevelTests : Host
         level.car = Walker(level, 20);
         Run(0.1f);
         FireAway(scene);
-        Run(3.6f, 0.1f);
+        Run(1.1f);
         Assert.Equal(2.5f, Speed(level.car));
         Run(2.5f);
         Assert.True(Level7.escape && scene.canvas.FailUI.activeSelf);
@@ -234,6 +235,7 @@ public class LevelTests : Host
         var level = Level<Level8>();
         level.person1 = Walker(level, 10);
         level.person1.GetComponent<BezierMover>().speed = 4;
+        level.delay = 0.5f;
         Run(0.1f);
         Assert.True(Playing(level.person1, "run"));
         FireAway(scene);
@@ -290,7 +292,7 @@ public class LevelTests : Host
         level.car.AddComponent<Collider>();
         Path(level.car, Trigger("stop", 10));
         level.car.GetComponent<BezierMover>().speed = 5;
-        At(level.destination, 40);
+        Path(At(level.Target, 10), At(level.destination, 16));
         level.Target.SetActive(false);
         Run(3);
         Assert.True(!level.car.GetComponent<BezierMover>().enabled && !level.Dummy.activeSelf && level.Target.activeSelf);
@@ -298,8 +300,7 @@ public class LevelTests : Host
         FireAway(scene);
         Run(0.6f);
         Assert.True(Playing(level.Target, "run"));
-        level.destination.transform.position = level.car.transform.position;
-        Run(0.8f);
+        Run(2);
         Assert.True(Level12.escape && !level.Target.activeSelf && scene.canvas.FailUI.activeSelf);
     }
 
@@ -321,6 +322,18 @@ public class LevelTests : Host
         Assert.Equal(4, Speed(level.car));
         Run(8);
         Assert.True(Level14First.escape && scene.canvas.FailUI.activeSelf);
+    }
+
+    [Fact]
+    public void Level14FirstTheOverTriggerFailsTheLevel()
+    {
+        var scene = new LevelScene(19);
+        var level = Level<Level14First>();
+        level.car = level.gameObject;
+        level.car.AddComponent<Collider>();
+        Path(level.car, Trigger("over", 5), At(level.endpoint, 40));
+        Run(2.5f);
+        Assert.True(Level14First.escape && !level.car.activeSelf && scene.canvas.FailUI.activeSelf);
     }
 
     void Board<T>() where T : Component

@@ -92,10 +92,10 @@ public class RewardTests : Host
         PlayerPrefs.SetInt("first", 1);
         Ago("PlayDate", TimeSpan.Zero);
         Ago("time", TimeSpan.FromMinutes(10));
-        Ago("timeHr", TimeSpan.FromHours(2));
+        Ago("timeHr", TimeSpan.FromHours(11.5));
         var bonus = Bonus();
         Assert.StartsWith("49 : ", bonus.time.text);
-        Assert.StartsWith("9 : 59 : ", bonus.hrstime.text);
+        Assert.StartsWith("0 : 29 : ", bonus.hrstime.text);
         Assert.False(DailyBonus.LetsSpin || bonus.dayPast);
         Ago("time", TimeSpan.FromMinutes(61));
         Ago("timeHr", TimeSpan.FromHours(25));
