@@ -132,14 +132,15 @@ public class ADManager : MonoBehaviour
 
         // Keys are copied first so entries can be removed while looping.
         List<System.Action> ks = new List<System.Action>(times.Keys);
-        for (int i = 0;i<times.Count;i++)
+        for (int i = 0;i<ks.Count;i++)
         {
             System.Action acb = ks[i];
             times[acb] = times[acb] - Time.unscaledDeltaTime;
             if (times[ks[i]] <= 0)
             {
-                ks[i]();
+                // Removed before it runs, so the action may set itself again.
                 times.Remove(ks[i]);
+                ks[i]();
             }
         }
     }

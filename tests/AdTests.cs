@@ -95,6 +95,15 @@ public class AdTests : Host
         Assert.Equal(0, timeOuts);
         Run(2);
         Assert.Equal(1, timeOuts);
+        int rounds = 0;
+        System.Action again = null;
+        again = () => { if (++rounds < 3) manager.setTimeOut(again, 1); };
+        manager.setTimeOut(() => timeOuts += 10, 1);
+        manager.setTimeOut(again, 1);
+        PlayerLoop.RunFrame(1.1f);
+        Assert.Equal((11, 1), (timeOuts, rounds));
+        Run(3);
+        Assert.Equal(3, rounds);
     }
 
     [Fact]
