@@ -87,6 +87,7 @@ public class GuiScript : MonoBehaviour
         delaytimer = 3f;
         Gun.shot = false;
         completeonce = false;
+        completiononce = false;
         failonce = false;
         Application.targetFrameRate = 300;
         // Level numbers in this class are build indices, so reordering scenes in the build
@@ -370,10 +371,11 @@ public class GuiScript : MonoBehaviour
         }
 
 
-        // completed is cleared first, so the unlock, cash credit and delayed panels happen once
-        // for each time the flag is raised.
-        if (GuiScript.completed)
+        // completiononce keeps the unlock, cash credit and delayed panels to the first time the
+        // flag is raised in a run; a later kill at or above the threshold repeats none of them.
+        if (GuiScript.completed && !completiononce)
         {
+            completiononce = true;
             GuiScript.completed = false;
             Preferences();
            
@@ -393,6 +395,7 @@ public class GuiScript : MonoBehaviour
         }
     }
     private bool cashonce;
+    private bool completiononce;
 
     /// <summary>
     /// Only does anything when failed is set; the flag is cleared at once, and each level branch

@@ -111,14 +111,16 @@ public class FailTests : Host
             needed[int.Parse(pair.Split(':')[0])] = int.Parse(pair.Split(':')[1]);
         for (int level = 1; level <= 31; level++)
         {
-            scene.gui.currentlevelno = level;
+            var gui = Make("GameManager").AddComponent<GuiScript>();
+            gui.Gunn = scene.rifle;
+            gui.currentlevelno = level;
             int score = needed.ContainsKey(level) ? needed[level] : 100000000;
             foreach (var (points, credited) in new[] { (score - 10, 0), (score, needed.ContainsKey(level) ? 1 : 0) })
             {
                 PlayerPrefs.SetInt("cash", 0);
                 General.cash = 1;
                 General.score = points;
-                scene.gui.ComlpleteFuction();
+                gui.ComlpleteFuction();
                 Assert.Equal(credited, PlayerPrefs.GetInt("cash"));
             }
         }

@@ -41,5 +41,12 @@ public class ShootingTests : Host
         Assert.False(scene.canvas.CompleteUI.activeSelf);
         Run(0.6f);
         Assert.True(scene.canvas.CompleteUI.activeSelf);
+        General.cash = 25;
+        scene.gun.Zooming = true;
+        scene.gui.ComlpleteFuction();
+        Assert.True(scene.gun.Zooming);
+        Assert.Equal(40, PlayerPrefs.GetInt("cash"));
+        scene.gui.RestartButton();
+        Assert.Equal(65, PlayerPrefs.GetInt("cash"));
     }
 }
