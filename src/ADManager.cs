@@ -121,8 +121,8 @@ public class ADManager : MonoBehaviour
             {
                 insertcount += Time.unscaledDeltaTime;
                 // Automatic interstitials run only when isGuoNei is false and hasInsert_Seconds is
-                // on, every 60 seconds, and they still respect insertTimeCount.
-                if (insertcount >= inserttime)
+                // on, every hasInsert_Seconds_time seconds, and they still respect insertTimeCount.
+                if (insertcount >= hasInsert_Seconds_time)
                 {
                     insertcount = 0;
                     showInsert();
@@ -148,7 +148,7 @@ public class ADManager : MonoBehaviour
     public void enterVivoGameCenter(System.Action succcb)
     {
         evgcsuccb = succcb;
-        AndroidJavaClass ajc = new AndroidJavaClass(calssl);
+        using AndroidJavaClass ajc = new AndroidJavaClass(calssl);
         ajc.CallStatic("enterVivoGameCenter");
     }
 
@@ -186,7 +186,7 @@ public class ADManager : MonoBehaviour
                     // The gap starts when the request is sent, whether or not an ad appears.
                     insertTimeCount = insertTimeLimit;
                     print("==showInsert==");
-                    AndroidJavaClass ajc = new AndroidJavaClass(calssl);
+                    using AndroidJavaClass ajc = new AndroidJavaClass(calssl);
                     ajc.CallStatic("showInsert");
                 }
             }
@@ -211,7 +211,7 @@ public class ADManager : MonoBehaviour
             else
             {
                 print("==showBanner==");
-                AndroidJavaClass ajc = new AndroidJavaClass(calssl);
+                using AndroidJavaClass ajc = new AndroidJavaClass(calssl);
                 ajc.CallStatic("showBanner");
             }
         }
@@ -222,8 +222,10 @@ public class ADManager : MonoBehaviour
     /// </summary>
     public void showVideo(ADCallback adc, int index)
     {
-        // Clearing action makes onVideoComplete report to adcallback instead.
+        // Clearing action makes onVideoComplete report to adcallback instead; falsecb belongs to
+        // an earlier request.
         action = null;
+        falsecb = null;
         print("==showVideo==");
         ADIndex = index;
         adcallback = adc;
@@ -242,7 +244,7 @@ public class ADManager : MonoBehaviour
             }
             else
             {
-                AndroidJavaClass ajc = new AndroidJavaClass(calssl);
+                using AndroidJavaClass ajc = new AndroidJavaClass(calssl);
                 ajc.CallStatic("showVideo");
             }
         }
@@ -254,7 +256,7 @@ public class ADManager : MonoBehaviour
     public void yszc()
     {
         print("==yszc==");
-        AndroidJavaClass ajc = new AndroidJavaClass(calssl);
+        using AndroidJavaClass ajc = new AndroidJavaClass(calssl);
         ajc.CallStatic("yszc");
     }
 
@@ -264,7 +266,7 @@ public class ADManager : MonoBehaviour
     public void more()
     {
         print("==more==");
-        AndroidJavaClass ajc = new AndroidJavaClass(calssl);
+        using AndroidJavaClass ajc = new AndroidJavaClass(calssl);
         ajc.CallStatic("more");
     }
 
@@ -275,6 +277,7 @@ public class ADManager : MonoBehaviour
     {
         action = action1;
         this.falsecb = falsecb;
+        adcallback = null;
         if (ggtype == 0)
         {
             onVideoComplete();
@@ -289,7 +292,7 @@ public class ADManager : MonoBehaviour
             else
             {
                 print("==showVideo==");
-                AndroidJavaClass ajc = new AndroidJavaClass(calssl);
+                using AndroidJavaClass ajc = new AndroidJavaClass(calssl);
                 ajc.CallStatic("showVideo");
             }
         }
@@ -313,7 +316,7 @@ public class ADManager : MonoBehaviour
     }
     public void exitGame()
     {
-        AndroidJavaClass ajc = new AndroidJavaClass(calssl);
+        using AndroidJavaClass ajc = new AndroidJavaClass(calssl);
         ajc.CallStatic("exitGame");
     }
     public int getGGType()
@@ -338,7 +341,7 @@ public class ADManager : MonoBehaviour
 
     public void androidToast(string str)
     {
-        AndroidJavaClass ajc = new AndroidJavaClass(calssl);
+        using AndroidJavaClass ajc = new AndroidJavaClass(calssl);
         ajc.CallStatic("androidToast", str);
     }
     int lianxfailedtime ;
@@ -375,7 +378,7 @@ public class ADManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Failure notifies both adcallback and falsecb, whichever overload set them.
+    /// Failure notifies adcallback or falsecb, whichever the last request's overload set.
     /// </summary>
     public void onVideoFailed()
     {

@@ -68,7 +68,7 @@ public class AdTests : Host
         Assert.Equal("No advertising for the time being", Tips.Instance.tipsText.text);
         Activity.videoOutcome = "onVideoClose";
         manager.showVideo(caller, 8);
-        Assert.Equal("show7complete7show7failed7show8close8", caller.heard);
+        Assert.Equal("show7complete7show8close8", caller.heard);
         Assert.Equal("No reward for not watching full video", Tips.Instance.tipsText.text);
         Activity.videoOutcome = "onVideoComplete";
         manager.showVideo(() => rewards++);
