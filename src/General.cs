@@ -89,7 +89,7 @@ if(Application.loadedLevel == 1)
 	timer = 0;
 }
 
-	if(Application.loadedLevel == 5)
+	if(Application.loadedLevel == 9 || Application.loadedLevel == 14)
 {
 counterbox.enabled = true;
 }

@@ -45,9 +45,8 @@ public class Leve1_part2 : MonoBehaviour {
                 }
             }
 
-            // An exact float comparison, so distancetraveled is set only if initial lands exactly
-            // on distance.
-            if(initial == distance)
+            // Set once the counter has reached the distance.
+            if(initial >= distance)
             {
                 distancetraveled = initial;
             }

@@ -48,9 +48,8 @@ public class Level4_Part2 : MonoBehaviour {
 					initial += Time.deltaTime * 10;
 				}
 			}
-			// This exact float equality is almost never true, so distancetraveled is usually not
-			// set.
-			if(initial == distance)
+			// Set once the counter has reached the distance.
+			if(initial >= distance)
 			{
 				distancetraveled = initial;
 			}

@@ -52,7 +52,7 @@ public class Level6_Part2 : MonoBehaviour {
 					initial += Time.deltaTime * 10;
 				}
 			}
-			if(initial == distance)
+			if(initial >= distance)
 			{
 				distancetraveled = initial;
 

@@ -78,7 +78,7 @@ float temp;
 	
 	void Update () 
 	{
-		if(GuiScript.completed==false || GuiScript.failed==false)
+		if(GuiScript.completed==false && GuiScript.failed==false)
 		{
 			timer += Time.deltaTime;
 		}

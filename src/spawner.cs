@@ -25,10 +25,10 @@ public class spawner : MonoBehaviour
             // least five entries.
             i = Random.Range(0, 5);
 
-            Instantiate(enemyspawn, points[i].transform.position, points[i].transform.rotation);
+            GameObject enemy = Instantiate(enemyspawn, points[i].transform.position, points[i].transform.rotation);
+            enemy.GetComponent<Animation>().Play("RunForward");
             timer = 5;
         }
-        enemyspawn.GetComponent<Animation>().Play("RunForward");
     }
 
 }

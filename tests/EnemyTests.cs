@@ -150,7 +150,7 @@ public class EnemyTests : Host
         foreach (var type in new[] { typeof(spawner), typeof(spawnerstatic) })
         {
             var spawn = Make("Spawner").AddComponent(type);
-            var prefab = Prefab("Runner");
+            var prefab = Prefab(type.Name);
             type.GetField("enemyspawn").SetValue(spawn, prefab);
             var points = new GameObject[5];
             for (int i = 0; i < 5; i++) points[i] = Make("Point", 0, 0, i);
@@ -160,7 +160,7 @@ public class EnemyTests : Host
             Run(5.2f);
             Assert.Equal(2, Spawned.at.Count);
             Assert.All(Spawned.at, p => Assert.InRange(p.z, 0, 4));
-            Assert.True(Playing(prefab, "RunForward"));
+            Assert.True(Playing(GameObject.Find(type.Name + "(Clone)"), "RunForward"));
             Object.Destroy(spawn.gameObject);
         }
     }
