@@ -17,9 +17,9 @@ public GameObject canvas2;
 
 	// Use this for initialization
 	void Start () {
-        // Reads the HUD canvas from DxCanvasManager, so that Instacne must already be set when
+        // Reads the HUD canvas from DxCanvasManager, so that Instance must already be set when
         // this starts.
-        canvas2 = DxCanvasManager.Instacne.gameObject;
+        canvas2 = DxCanvasManager.Instance.gameObject;
 		speed = 12;
 		player.SetActive(false);
 		playergun.SetActive(false);

@@ -7,7 +7,7 @@ public partial class DxCanvasManager : MonoBehaviour
     /// Set in Awake, so it stays null until an instance wakes and then refers to the most recently
     /// woken one.
     /// </summary>
-    public static DxCanvasManager Instacne;
+    public static DxCanvasManager Instance;
     //游戏中UI
 
     public GameObject timegiven;//自动补充时间的按钮
@@ -31,7 +31,7 @@ public partial class DxCanvasManager : MonoBehaviour
 
     private void Awake()
     {
-        Instacne = this;
+        Instance = this;
     }
   
     #region 暂停界面

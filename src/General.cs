@@ -45,16 +45,16 @@ public GameObject SensButton;
     /// first in Start.
     /// </summary>
     void InitCanvasBand() {
-        timegiven = DxCanvasManager.Instacne.timegiven;
-        healthGiven = DxCanvasManager.Instacne.healthGiven;
-        HealthBar = DxCanvasManager.Instacne.HealthBar;
-        Scoring = DxCanvasManager.Instacne.Scoring;
-        timerBox = DxCanvasManager.Instacne.timerBox;
-        counterbox = DxCanvasManager.Instacne.counterbox;
-        cashtext = DxCanvasManager.Instacne.cashtext;
-        DistanceToTarget = DxCanvasManager.Instacne.DistanceToTarget;
-        TouchSensitivityPanel = DxCanvasManager.Instacne.TouchSensitivityPanel;
-        SensButton = DxCanvasManager.Instacne.SensButton;
+        timegiven = DxCanvasManager.Instance.timegiven;
+        healthGiven = DxCanvasManager.Instance.healthGiven;
+        HealthBar = DxCanvasManager.Instance.HealthBar;
+        Scoring = DxCanvasManager.Instance.Scoring;
+        timerBox = DxCanvasManager.Instance.timerBox;
+        counterbox = DxCanvasManager.Instance.counterbox;
+        cashtext = DxCanvasManager.Instance.cashtext;
+        DistanceToTarget = DxCanvasManager.Instance.DistanceToTarget;
+        TouchSensitivityPanel = DxCanvasManager.Instance.TouchSensitivityPanel;
+        SensButton = DxCanvasManager.Instance.SensButton;
 	}
 	
 	void Start ()

@@ -54,11 +54,11 @@ public class GuiScript : MonoBehaviour
 	/// </summary>
 	private void InitCanvasBand()
     {
-		Pauseui = DxCanvasManager.Instacne.Pauseui;
-		CompleteUI = DxCanvasManager.Instacne.CompleteUI;
-		FailUI = DxCanvasManager.Instacne.FailUI;
-		QuitUI = DxCanvasManager.Instacne.QuitUI;
-		TouchSensitivityPanel = DxCanvasManager.Instacne.TouchSensitivityPanel;
+		Pauseui = DxCanvasManager.Instance.Pauseui;
+		CompleteUI = DxCanvasManager.Instance.CompleteUI;
+		FailUI = DxCanvasManager.Instance.FailUI;
+		QuitUI = DxCanvasManager.Instance.QuitUI;
+		TouchSensitivityPanel = DxCanvasManager.Instance.TouchSensitivityPanel;
     }
 
 

@@ -27,8 +27,8 @@ float temp;
 	void InitCanvasBand()
 	{
 		
-		timerbonus = DxCanvasManager.Instacne.timerbonus;
-		totalreward = DxCanvasManager.Instacne.totalreward;
+		timerbonus = DxCanvasManager.Instance.timerbonus;
+		totalreward = DxCanvasManager.Instance.totalreward;
 	
 	}
 	void Start () 
