@@ -44,7 +44,7 @@ public GameObject SensButton;
     /// HUD references come from DxCanvasManager, replacing any set in the inspector, so it must run
     /// first in Start.
     /// </summary>
-    void InitCanvasBand() {
+    void BindCanvas() {
         timegiven = DxCanvasManager.Instance.timegiven;
         healthGiven = DxCanvasManager.Instance.healthGiven;
         HealthBar = DxCanvasManager.Instance.HealthBar;
@@ -59,7 +59,7 @@ public GameObject SensButton;
 	
 	void Start ()
 	{
-        InitCanvasBand();
+        BindCanvas();
 		Active = true;
 		Time.timeScale = 1;
 cash = 0;

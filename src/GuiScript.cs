@@ -52,7 +52,7 @@ public class GuiScript : MonoBehaviour
 	/// Copies the panel references from DxCanvasManager, replacing anything assigned in the
 	/// inspector, so it has to run before any of the panels are used.
 	/// </summary>
-	private void InitCanvasBand()
+	private void BindCanvas()
     {
 		Pauseui = DxCanvasManager.Instance.Pauseui;
 		CompleteUI = DxCanvasManager.Instance.CompleteUI;
@@ -68,7 +68,7 @@ public class GuiScript : MonoBehaviour
 	/// </summary>
 	void Start()
 	{
-		InitCanvasBand();
+		BindCanvas();
 
 
         MainMenuScript.isShowLoadingAd = false;

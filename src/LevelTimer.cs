@@ -24,7 +24,7 @@ float temp;
 	float delay;
 	
 
-	void InitCanvasBand()
+	void BindCanvas()
 	{
 		
 		timerbonus = DxCanvasManager.Instance.timerbonus;
@@ -33,7 +33,7 @@ float temp;
 	}
 	void Start () 
 	{
-		InitCanvasBand ();
+		BindCanvas ();
 
 		// Static fields outlive the scene, so bonus and cash values are reset here for each new
 		// level.
