@@ -110,6 +110,6 @@ if(target.tag == "NotHit")
 	void LevelFailed()
 	{
 		GuiScript.failed = true;
-		GuiScript.Instance.FailFuction();
+		GuiScript.Instance.FailFunction();
 	}
 }

@@ -19,7 +19,7 @@ public class DamageManager : MonoBehaviour
         {
             General.score += 10;
             gameObject.SetActive(false);
-            GuiScript.Instance.ComlpleteFuction();
+            GuiScript.Instance.CompleteFunction();
         }
     }
 }

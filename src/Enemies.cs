@@ -89,6 +89,6 @@ EnemyHealth.fillAmount = (temp/500);
 	void LevelFailed()
 	{
 		GuiScript.failed = true;
-		GuiScript.Instance.FailFuction();
+		GuiScript.Instance.FailFunction();
 	}
 }

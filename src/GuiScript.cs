@@ -12,7 +12,7 @@ public class GuiScript : MonoBehaviour
 {
 
     /// <summary>
-    /// Set in Start; level scripts call FailFuction through this, so there must be exactly one
+    /// Set in Start; level scripts call FailFunction through this, so there must be exactly one
     /// GuiScript in each level scene.
     /// </summary>
     public static GuiScript Instance;
@@ -99,11 +99,11 @@ public class GuiScript : MonoBehaviour
            
     }
     /// <summary>
-    /// A level that only raises failed reaches the fail path here; FailFuction's own guard decides.
+    /// A level that only raises failed reaches the fail path here; FailFunction's own guard decides.
     /// </summary>
     void Update()
     {
-        FailFuction();
+        FailFunction();
     }
 
     public void ActionCameraActive()
@@ -181,7 +181,7 @@ public class GuiScript : MonoBehaviour
     private bool failonce;
 
     /// <summary>
-    /// Guarded by failonce because FailFuction can run many times in a row once delaytimer has run
+    /// Guarded by failonce because FailFunction can run many times in a row once delaytimer has run
     /// out.
     /// </summary>
     void ShowFailAd()
@@ -205,14 +205,14 @@ public class GuiScript : MonoBehaviour
     /// Sets completed once General.score reaches the threshold for the current build index; build
     /// indices with no case here never complete through this method.
     /// </summary>
-    public void ComlpleteFuction()
+    public void CompleteFunction()
     {
 
         switch (currentlevelno)
         {
             case 2:
                 // A threshold of 20,000,000 makes level 2 effectively impossible to win by score;
-                // that level saves a best score in FailFuction instead.
+                // that level saves a best score in FailFunction instead.
                 if (General.score >= 20000000)
                 {
                     GuiScript.completed = true;
@@ -401,7 +401,7 @@ public class GuiScript : MonoBehaviour
     /// Only does anything when failed is set; the flag is cleared at once, and each level branch
     /// below may set it again so a later call repeats the check.
     /// </summary>
-    public void FailFuction()
+    public void FailFunction()
     {
         if (GuiScript.failed)
         {

@@ -83,7 +83,7 @@ public class Level02Walk : MonoBehaviour
     void LevelFailed()
     {
         GuiScript.failed = true;
-        GuiScript.Instance.FailFuction();
+        GuiScript.Instance.FailFunction();
     }
 
 	/// <summary>

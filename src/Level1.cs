@@ -49,7 +49,7 @@ public class Level1 : MonoBehaviour
     void LevelFailed()
     {
         GuiScript.failed = true;
-        GuiScript.Instance.FailFuction();
+        GuiScript.Instance.FailFunction();
     }
 
 

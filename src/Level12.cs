@@ -49,7 +49,7 @@ public class Level12 : MonoBehaviour {
 	void LevelFailed()
 	{
 		GuiScript.failed = true;
-		GuiScript.Instance.FailFuction();
+		GuiScript.Instance.FailFunction();
 	}
 	/// <summary>
 	/// On reaching "stop", the car halts and the dummy is swapped for the live target, which starts

@@ -82,6 +82,6 @@ public class Level14First : MonoBehaviour {
 	void LevelFailed()
 	{
 		GuiScript.failed = true;
-		GuiScript.Instance.FailFuction();
+		GuiScript.Instance.FailFunction();
 	}
 }

@@ -56,6 +56,6 @@ public class Level15 : MonoBehaviour {
 	void LevelFailed()
 	{
 		GuiScript.failed = true;
-		GuiScript.Instance.FailFuction();
+		GuiScript.Instance.FailFunction();
 	}
 }

@@ -28,7 +28,7 @@ public class Level20 : MonoBehaviour {
 			car3.GetComponent<BezierMover>().speed = 4;
 		}
 		// All three cars are hidden when the level fails. Only the failed flag is set here;
-		// FailFuction is not called.
+		// FailFunction is not called.
 		if(Distance < 5)
 		{
 			car1.SetActive(false);

@@ -55,6 +55,6 @@ public class Level3 : MonoBehaviour {
 	void LevelFailed()
 	{
 		GuiScript.failed = true;
-		GuiScript.Instance.FailFuction();
+		GuiScript.Instance.FailFunction();
 	}
 }

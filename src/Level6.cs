@@ -53,6 +53,6 @@ public class Level6 : MonoBehaviour {
 	void LevelFailed()
 	{
 		GuiScript.failed = true;
-		GuiScript.Instance.FailFuction();
+		GuiScript.Instance.FailFunction();
 	}
 }

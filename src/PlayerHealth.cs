@@ -21,7 +21,7 @@ public class PlayerHealth : MonoBehaviour {
         if(health <=0)
         {
             GuiScript.failed = true;
-            GuiScript.Instance.FailFuction();
+            GuiScript.Instance.FailFunction();
         }
         
 

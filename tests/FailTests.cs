@@ -34,7 +34,7 @@ public class FailTests : Host
         Run(0.1f);
         General.cash = 70;
         General.score = 10;
-        scene.gui.ComlpleteFuction();
+        scene.gui.CompleteFunction();
         General.cash += 100;
         scene.gui.MainMenuButton();
         Assert.Equal(170, PlayerPrefs.GetInt("cash"));
@@ -96,7 +96,7 @@ public class FailTests : Host
             General.score = score;
             scene.general.timer = 0;
             GuiScript.failed = true;
-            scene.gui.FailFuction();
+            scene.gui.FailFunction();
         }
         Assert.Equal(50, PlayerPrefs.GetInt("FreeScore"));
     }
@@ -120,7 +120,7 @@ public class FailTests : Host
                 PlayerPrefs.SetInt("cash", 0);
                 General.cash = 1;
                 General.score = points;
-                gui.ComlpleteFuction();
+                gui.CompleteFunction();
                 Assert.Equal(credited, PlayerPrefs.GetInt("cash"));
             }
         }
@@ -143,7 +143,7 @@ public class FailTests : Host
             {
                 escape.SetValue(null, escaped);
                 GuiScript.failed = true;
-                scene.gui.FailFuction();
+                scene.gui.FailFunction();
                 Assert.Equal(escaped, GuiScript.failed);
             }
             escape.SetValue(null, false);

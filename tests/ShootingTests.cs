@@ -43,7 +43,7 @@ public class ShootingTests : Host
         Assert.True(scene.canvas.CompleteUI.activeSelf);
         General.cash = 25;
         scene.gun.Zooming = true;
-        scene.gui.ComlpleteFuction();
+        scene.gui.CompleteFunction();
         Assert.True(scene.gun.Zooming);
         Assert.Equal(40, PlayerPrefs.GetInt("cash"));
         scene.gui.RestartButton();
