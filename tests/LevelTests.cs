@@ -59,10 +59,10 @@ public class LevelTests : Host
     }
 
     [Fact]
-    public void Leve1_part2CountsTheBulletsDistanceInSlowMotion()
+    public void Level1_part2CountsTheBulletsDistanceInSlowMotion()
     {
         new LevelScene(3);
-        var level = Level<Leve1_part2>();
+        var level = Level<Level1_part2>();
         At(level.target, 30);
         Run(0.1f);
         Assert.Equal((0.05f, "0.00"), (Time.timeScale, level.bulletdistance.text));

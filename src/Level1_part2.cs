@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
-public class Leve1_part2 : MonoBehaviour {
+public class Level1_part2 : MonoBehaviour {
 
 
     public GameObject target;
