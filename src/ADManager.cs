@@ -131,16 +131,16 @@ public class ADManager : MonoBehaviour
         }
 
         // Keys are copied first so entries can be removed while looping.
-        List<System.Action> ks = new List<System.Action>(times.Keys);
-        for (int i = 0;i<ks.Count;i++)
+        List<System.Action> keys = new List<System.Action>(times.Keys);
+        for (int i = 0;i<keys.Count;i++)
         {
-            System.Action acb = ks[i];
+            System.Action acb = keys[i];
             times[acb] = times[acb] - Time.unscaledDeltaTime;
-            if (times[ks[i]] <= 0)
+            if (times[acb] <= 0)
             {
                 // Removed before it runs, so the action may set itself again.
-                times.Remove(ks[i]);
-                ks[i]();
+                times.Remove(acb);
+                acb();
             }
         }
     }
