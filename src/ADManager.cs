@@ -36,14 +36,14 @@ public class ADManager : MonoBehaviour
 
     private float insertTimeCount;
     private int insertTimeLimit;
-    private float bjgcount;
+    private float bannerTimeCount;
     private float insertcount;
     private System.Action acbb;
     private float timet;
 
     [HideInInspector]
     public bool isGuoNei = true;
-    private float bannertimejg = 15;
+    private float bannerInterval = 15;
     private float inserttime= 60;
     Dictionary<System.Action, float> times = new Dictionary<System.Action, float>();
     void Awake()
@@ -106,12 +106,12 @@ public class ADManager : MonoBehaviour
             // Unscaled time keeps the ad timers running while timeScale is 0.
             insertTimeCount -= Time.unscaledDeltaTime;
         }
-        bjgcount += Time.unscaledDeltaTime;
+        bannerTimeCount += Time.unscaledDeltaTime;
         // A banner is requested every 15 seconds; showBanner still skips it when ggtype is 0 or
         // pay_noad is 1.
-        if (bjgcount >= bannertimejg)
+        if (bannerTimeCount >= bannerInterval)
         {
-            bjgcount = 0;
+            bannerTimeCount = 0;
             showBanner();
         }
 
