@@ -97,8 +97,7 @@ public void On12HourCheck()
 	 if(Difference.Days > 0 && Difference.Days <= 1)
 {
 dayPast = true;
-string s = System.Convert.ToString(EndTime);
-PlayerPrefs.SetString("PlayDate", s);
+PlayerPrefs.SetString("PlayDate", EndTime.ToString());
 }
 	else
 	{      
@@ -108,8 +107,7 @@ PlayerPrefs.SetString("PlayDate", s);
     // A gap of more than one day resets counter d to 0 and restarts the clock.
     if(Difference.Days > 1)
 	{      
-DateTime starttimeP = System.DateTime.Now;
-PlayerPrefs.SetString("PlayDate", starttimeP.ToString());
+PlayerPrefs.SetString("PlayDate", DateTime.Now.ToString());
 PlayerPrefs.SetInt("d",0);
 	}	
 	
