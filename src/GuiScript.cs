@@ -793,7 +793,7 @@ public class GuiScript : MonoBehaviour
             // This branch does not set levelonce, so scene 9 writes its key again on every call.
             if (Application.loadedLevel == 9)
             {
-                PlayerPrefs.SetInt("Level9", (1));
+                PlayerPrefs.SetInt("Level9", 1);
             }
             if (Application.loadedLevel == 10)
             {

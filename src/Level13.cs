@@ -74,7 +74,7 @@ public class Level13 : MonoBehaviour {
 	/// </summary>
 	private void SetEnemy(GameObject Enemy)
 	{
-		if((Enemy)!=null)
+		if(Enemy!=null)
 		{
 			Enemy.GetComponent<Attackers>().enabled=true;
 			Enemy.GetComponent<UnityEngine.AI.NavMeshAgent>().enabled=true;
