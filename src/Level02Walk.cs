@@ -86,13 +86,10 @@ public class Level02Walk : MonoBehaviour
         GuiScript.Instance.FailFunction();
     }
 
-	/// <summary>
-	/// The parameter named car is the collider that entered, not the car field.
-	/// </summary>
-	private void OnTriggerEnter(Collider car)
+	private void OnTriggerEnter(Collider col)
     {
 
-        if(car.tag == "stopper")
+        if(col.tag == "stopper")
         {
             escape = true;
             Girl.SetActive(false);

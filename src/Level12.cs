@@ -55,9 +55,9 @@ public class Level12 : MonoBehaviour {
 	/// On reaching "stop", the car halts and the dummy is swapped for the live target, which starts
 	/// walking.
 	/// </summary>
-	void OnTriggerEnter(Collider col4)
+	void OnTriggerEnter(Collider col)
 	{
-		if(col4.tag == "stop")
+		if(col.tag == "stop")
 		{
 			car.GetComponent<BezierMover>().enabled = false;
 			Dummy.SetActive (false);
